@@ -35,12 +35,11 @@ public class AI_CarController : CarController {
 	protected override void GetInput(out float throttleInput, out float brakeInput, out float steerInput, out float handbrakeInput,out float clutchInput, out bool startEngineInput, out int targetGear)
 	{
 		brakeInput= Mathf.Abs(m_brake2);
+		throttleInput = m_throttle;
 
 		if(brakeInput != 0){
 			throttleInput= 0;
 		}
-		// Throttle is always taken from m_throttle, even when braking.
-		throttleInput = m_throttle;
 		steerInput = m_steer;
 
 		handbrakeInput = 0f;

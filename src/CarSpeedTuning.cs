@@ -34,9 +34,8 @@ public class CarSpeedTuning : MonoBehaviour {
 	void FixedUpdate () {
 		if(carController && carBody){
 			if(carBody.velocity.magnitude>0 && !carController.reverse && carController.accelKey ){
-				// Adds along world forward, not the car's forward, so the gain is direction
-				// independent of heading.
-				carBody.velocity+= Vector3.forward * Time.fixedDeltaTime * speedFactor;
+				// Adds along the car's own forward, so the gain follows its heading.
+				carBody.velocity+= carBody.transform.forward * Time.fixedDeltaTime * speedFactor;
 			}
 		}
 	}
