@@ -25,6 +25,8 @@ public class SceneTests : SceneTest {
 		Assert.Equal("(3.00, 0.50, 4.00)", item.transform.position.ToString());
 		item.CastToCollider(from, down, 2, 5);
 		Assert.Equal("(3.00, 8.50, 4.00)", item.transform.position.ToString());
+		item.CastToCollider(from, down, 2, 20);
+		Assert.Equal("(3.00, 0.50, 4.00)", item.transform.position.ToString());
 	}
 
 	[Fact]
@@ -140,16 +142,19 @@ public class SceneTests : SceneTest {
 	}
 
 	[Fact]
-	public void randomColourIsMatteAndOpaque(){
-		GameObject prop= new GameObject("Cone");
-		prop.SetActive(false);
-		MeshRenderer renderer= prop.AddComponent<MeshRenderer>();
-		prop.AddComponent<RandomMeshColor>();
-		prop.SetActive(true);
-		Color color= renderer.material.color;
-		float[] channels= { color.r, color.g, color.b };
-		Assert.Equal(1f, color.a);
-		Assert.InRange(channels.Max() - channels.Min(), 0f, 0.5f);
+	public void randomColoursAreMatteAndOpaque(){
+		// A raw random colour spreads its channels by more than half one time in two; matte ones never do.
+		for(int i= 0; i < 20; i++){
+			GameObject prop= new GameObject("Cone");
+			prop.SetActive(false);
+			MeshRenderer renderer= prop.AddComponent<MeshRenderer>();
+			prop.AddComponent<RandomMeshColor>();
+			prop.SetActive(true);
+			Color color= renderer.material.color;
+			float[] channels= { color.r, color.g, color.b };
+			Assert.Equal(1f, color.a);
+			Assert.InRange(channels.Max() - channels.Min(), 0f, 0.5f);
+		}
 	}
 
 	[Fact]

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: vectors, rotations, colours, maths, random numbers, time and the
-// console log, handing the maths on to System.Numerics.
+// error log, handing the maths on to System.Numerics.
 using System;
 using Num= System.Numerics;
 
@@ -74,8 +74,6 @@ namespace UnityEngine {
 	}
 
 	public static class Debug {
-		public static void Log (object message) { Console.WriteLine(message); }
-
 		public static void LogError (object message) { Console.Error.WriteLine(message); }
 	}
 }

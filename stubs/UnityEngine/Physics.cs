@@ -51,13 +51,16 @@ namespace UnityEngine {
 			float nearest= maxDistance;
 			bool found= false;
 			foreach(BoxCollider box in Object.FindObjectsOfType<BoxCollider>()){
+				if(!box.enabled){
+					continue;
+				}
 				Num.Vector3 min= (box.transform.position + box.center - box.size * 0.5f).num, max= min + box.size.num;
 				Num.Vector3 t1= (min - new Num.Vector3(radius) - ray.origin.num) / ray.direction.num;
 				Num.Vector3 t2= (max + new Num.Vector3(radius) - ray.origin.num) / ray.direction.num;
 				Num.Vector3 enter= Num.Vector3.Min(t1, t2), exit= Num.Vector3.Max(t1, t2);
 				float near= System.Math.Max(0f, System.Math.Max(enter.X, System.Math.Max(enter.Y, enter.Z)));
 				float far= System.Math.Min(exit.X, System.Math.Min(exit.Y, exit.Z));
-				if(box.enabled && near <= far && near <= nearest){
+				if(near <= far && near <= nearest){
 					nearest= near;
 					found= true;
 					hitInfo.point= new Vector3(Num.Vector3.Clamp((ray.origin + ray.direction * near).num, min, max));
