@@ -91,8 +91,8 @@ public class Nitro : MonoBehaviour {
 			if(NitroLeft > 0 && velocityToCheck >= minVelocityToActiveNitro){
 				// Force is nitroCoiffeciency while above the burst threshold, then scaled by
 				// withOutBurstCoefPercentValue; with defaults 150 then 60.
-				float nitroFF= nitroCoiffeciency * (NitroLeft >= burstPercentValue ? 1.0f : withOutBurstCoefPercentValue);
-				GetComponent<Rigidbody>().AddForce(GetComponent<Rigidbody>().transform.forward * (nitroFF)*Mathf.Clamp01(nitroBalance),ForceMode.Acceleration );
+				float nitroForce= nitroCoiffeciency * (NitroLeft >= burstPercentValue ? 1.0f : withOutBurstCoefPercentValue);
+				GetComponent<Rigidbody>().AddForce(GetComponent<Rigidbody>().transform.forward * nitroForce*Mathf.Clamp01(nitroBalance),ForceMode.Acceleration );
 				// Drain per second is nitroBalance clamped to 0..1, times 2; with defaults 1.3 per
 				// second, so a full 4.5 tank lasts about 3.5 seconds.
 				nitroLeft-= Time.deltaTime * Mathf.Clamp01(nitroBalance) * 2f;
@@ -138,9 +138,9 @@ public class Nitro : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Despite the name, returns true when the car is fast enough to use nitro.
+	/// Returns true when the car is fast enough to use nitro.
 	/// </summary>
-	public bool getCantEnableSlider(){
+	public bool getCanEnableSlider(){
 		float velocityToCheck= Mathf.Abs(drive.velo) * 3.6f;
 
 		return velocityToCheck >= minVelocityToActiveNitro;

@@ -22,7 +22,7 @@ public class NitroSlider : MonoBehaviour {
 
 		if(slider && playerNitro){
 			// The slider is only usable when the car is above the nitro minimum speed.
-			slider.interactable= playerNitro.getCantEnableSlider();
+			slider.interactable= playerNitro.getCanEnableSlider();
 		}
 	}
 
