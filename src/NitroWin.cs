@@ -26,16 +26,16 @@ public class NitroWin : UIBaseWindow {
 
 	private void showNitroLevel(){
 		if(slider && playerNitro){
-			slider.value = ( (playerNitro.NitroLeft)/(playerNitro.NitroLevel) );
+			slider.value = playerNitro.NitroLeft / playerNitro.NitroLevel;
 		}
 	}
 
 	private void initNitro(){
-		SelectedPlayerOrder t= Singleton<CurrentPlayerSelector>.Instance.Selected;
+		SelectedPlayerOrder selectedPlayer= Singleton<CurrentPlayerSelector>.Instance.Selected;
 
-		if(playerNitro == null && t!= null){
-			if(t.transform.GetComponent<Nitro>()){
-				playerNitro= t.transform.GetComponent<Nitro>();
+		if(playerNitro == null && selectedPlayer!= null){
+			if(selectedPlayer.transform.GetComponent<Nitro>()){
+				playerNitro= selectedPlayer.transform.GetComponent<Nitro>();
 			}
 		}
 
