@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class ItemBase : MonoBehaviour
 {
-	private float ColliRadius = 0.2f;
+	private float colliderRadius = 0.2f;
 	
 	public ItemBase ()
 	{
@@ -14,32 +14,31 @@ public class ItemBase : MonoBehaviour
 	
 	public void AlignToTerrain ()
 	{
-		Vector3 down = new Vector3(0,-1, 0);
 		// Zero distances mean an unlimited cast and no fallback placement on a miss.
-		CastToCollider (transform.position, down, 0, 0);
+		CastToCollider (transform.position, Vector3.down, 0, 0);
 	}
 	
 	public void CastToCollider (Vector3 fromPos, Vector3 forward, float minDistance, float maxDistance)
 	{
 		RaycastHit hit;
 		Ray ray = new Ray(fromPos, forward);
-		bool b = false;
+		bool isHit = false;
 		
 		if (maxDistance > 0) {
-			b = Physics.SphereCast (ray, ColliRadius, out hit, maxDistance);
+			isHit = Physics.SphereCast (ray, colliderRadius, out hit, maxDistance);
 		} else {
-			b = Physics.SphereCast (ray, ColliRadius, out hit);
+			isHit = Physics.SphereCast (ray, colliderRadius, out hit);
 		}
 		
-		if (b) {
+		if (isHit) {
 			transform.position = hit.point;
 			// Placed half a unit above the hit point.
-			transform.position += Vector3.up.normalized*0.5f;
+			transform.position += Vector3.up*0.5f;
 		} else {
 			// On a miss the item moves only when a fallback distance is given.
 			if (minDistance > 0) {
 				transform.position = fromPos + forward.normalized*minDistance;
-				transform.position += Vector3.up.normalized*0.5f;
+				transform.position += Vector3.up*0.5f;
 			}
 		}
 	}

@@ -20,12 +20,12 @@ public class SceneTests : SceneTest {
 		item.AlignToTerrain();
 		Assert.Equal("(3.00, 0.50, 4.00)", item.transform.position.ToString());
 
-		Vector3 down= new Vector3(0, -1, 0), from= new Vector3(3, 10, 4);
-		item.CastToCollider(from, down, 0, 5);
+		Vector3 from= new Vector3(3, 10, 4);
+		item.CastToCollider(from, Vector3.down, 0, 5);
 		Assert.Equal("(3.00, 0.50, 4.00)", item.transform.position.ToString());
-		item.CastToCollider(from, down, 2, 5);
+		item.CastToCollider(from, Vector3.down, 2, 5);
 		Assert.Equal("(3.00, 8.50, 4.00)", item.transform.position.ToString());
-		item.CastToCollider(from, down, 2, 20);
+		item.CastToCollider(from, Vector3.down, 2, 20);
 		Assert.Equal("(3.00, 0.50, 4.00)", item.transform.position.ToString());
 	}
 

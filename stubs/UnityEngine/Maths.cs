@@ -7,7 +7,7 @@ namespace UnityEngine {
 	public struct Vector3 {
 		public float x, y, z;
 
-		public static readonly Vector3 zero= new Vector3(0, 0, 0), up= new Vector3(0, 1, 0), forward= new Vector3(0, 0, 1);
+		public static readonly Vector3 zero= new Vector3(0, 0, 0), up= new Vector3(0, 1, 0), down= new Vector3(0, -1, 0), forward= new Vector3(0, 0, 1);
 
 		public Vector3 (float x, float y, float z) { this.x= x; this.y= y; this.z= z; }
 
