@@ -11,16 +11,16 @@ public class StopCarControllerInitializer : Singleton<StopCarControllerInitializ
 	
 	private CarDynamics carDynamics;
 	
-	private StopCarController unityCarController;
+	private StopCarController stopCarController;
 
 	private SoundController soundController;
 	
 	public void Awake(){
-		inititializerVars ();
+		initializeVars ();
 
 		if(GetComponent<StopCarController>()){
 			// The stopping controller starts disabled so normal driving works first.
-			unityCarController.enabled= false;
+			stopCarController.enabled= false;
 		}
 	}
 
@@ -29,8 +29,8 @@ public class StopCarControllerInitializer : Singleton<StopCarControllerInitializ
 	/// zeroed and disabled, and sounds pause.
 	/// </summary>
 	public void enabledStopController(Vector3 posIni, Quaternion rotIni){
-		if( isVarsnull() ){
-			inititializerVars();
+		if( isVarsNull() ){
+			initializeVars();
 		}
 
 		CarController[] carControllers= GetComponents<CarController>();
@@ -41,25 +41,25 @@ public class StopCarControllerInitializer : Singleton<StopCarControllerInitializ
 		drivetrain.stopForced=true;
 
 		// Inputs are cleared before disabling so no leftover throttle or brake remains.
-		foreach(CarController cI in carControllers){
-			if(cI.GetInstanceID() != unityCarController.GetInstanceID()){
-				cI.throttleInput= 0f;
-				cI.throttle=0f;
-				cI.brake=0f;
-				cI.brakeInput=0f;
-				cI.enabled=false;
+		foreach(CarController carController in carControllers){
+			if(carController.GetInstanceID() != stopCarController.GetInstanceID()){
+				carController.throttleInput= 0f;
+				carController.throttle=0f;
+				carController.brake=0f;
+				carController.brakeInput=0f;
+				carController.enabled=false;
 			}else{
-				cI.enabled=true;
+				carController.enabled=true;
 				
 			}
 		}
 
 		// Sound and drivetrain must point at the active controller or they read a disabled one.
-		soundController.carController= unityCarController;
+		soundController.carController= stopCarController;
 
-		drivetrain.carController=unityCarController;
+		drivetrain.carController=stopCarController;
 
-		unityCarController.stop= true;
+		stopCarController.stop= true;
 
 		soundController.pauseSounds(true);
 
@@ -69,7 +69,7 @@ public class StopCarControllerInitializer : Singleton<StopCarControllerInitializ
 		// Kinematic toggled on then off around the teleport to drop residual motion.
 		GetComponent<Rigidbody>().isKinematic=true;
 
-		unityCarController.smoothInput=true;
+		stopCarController.smoothInput=true;
 
 		drivetrain.automatic= false;
 
@@ -101,17 +101,16 @@ public class StopCarControllerInitializer : Singleton<StopCarControllerInitializ
 		}
 	}
 
-	private void inititializerVars(){
+	private void initializeVars(){
 		carDynamics= GetComponent<CarDynamics>();
-		unityCarController=GetComponent <StopCarController>();
 		drivetrain = GetComponent<Drivetrain>();
-		unityCarController= GetComponent<StopCarController>();
+		stopCarController= GetComponent<StopCarController>();
 		soundController= GetComponent<SoundController>();
 	}
 
-	private bool isVarsnull(){
+	private bool isVarsNull(){
 		// Any missing reference triggers a fresh lookup.
-		return  carDynamics == null || unityCarController == null || drivetrain == null || unityCarController == null || soundController== null;
+		return  carDynamics == null || stopCarController == null || drivetrain == null || soundController== null;
 	}
 
 	/// <summary>
@@ -119,17 +118,15 @@ public class StopCarControllerInitializer : Singleton<StopCarControllerInitializ
 	/// speed.
 	/// </summary>
 	public void diasbledStopController(bool garage=false){
-		if( isVarsnull() ){
-			inititializerVars();
+		if( isVarsNull() ){
+			initializeVars();
 		}
-
-		CarController[] carControllers= GetComponents<CarController>();
 
 		carDynamics.SetController(CarDynamics.Controller.mobile.ToString());
 
 		if(GetComponent<StopCarController>()){
-			unityCarController.enabled= false;
-			unityCarController.stop=false;
+			stopCarController.enabled= false;
+			stopCarController.stop=false;
 		}
 
 		drivetrain.carController= carDynamics.carController;
