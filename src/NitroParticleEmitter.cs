@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class NitroParticleEmitter : MonoBehaviour {
 
-	private ParticleEmitter[] NitroEmitters;
+	private ParticleEmitter[] nitroEmitters;
 
 	private bool isEmitted;
 
@@ -14,11 +14,11 @@ public class NitroParticleEmitter : MonoBehaviour {
 	
 	void Awake () {
 		// Only ellipsoid emitters are collected, though the array is typed as the base emitter.
-		NitroEmitters= GetComponentsInChildren<EllipsoidParticleEmitter>();
+		nitroEmitters= GetComponentsInChildren<EllipsoidParticleEmitter>();
 
 		// With fewer than two emitters the initial emit(false) is skipped, so isEmitted stays
 		// false.
-		if(NitroEmitters.Length < 2){
+		if(nitroEmitters.Length < 2){
 			GTDebug.logError ("must have two emitters");
 		}
 		else{
@@ -31,7 +31,7 @@ public class NitroParticleEmitter : MonoBehaviour {
 	/// Sets every emitter and records the state so callers can avoid re-toggling each frame.
 	/// </summary>
 	public void emit(bool show= true){
-		foreach(ParticleEmitter p in NitroEmitters){
+		foreach(ParticleEmitter p in nitroEmitters){
 			p.emit= show;
 		}
 
